@@ -16,9 +16,10 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 		appDBPath = UnityEngine.Application.persistentDataPath + "/DB.db";
 		//DBファイルがない場合はassetsフォルダ内にあるファイルをコピーする
 		if (!File.Exists (appDBPath)) {
-			// CopyDB only starts here and finishes on a later frame, so on first launch the
-			// connection below opens before the bundled file has been written.
-			StartCoroutine (CopyDB ());
+			// CopyDB is run to its end here, so the connection below opens the copied file.
+			IEnumerator copy = CopyDB ();
+			while (copy.MoveNext ()) {
+			}
 		}
 		//DBファイルへアクセス
 		db = new DbAccess ("URI=file:" + appDBPath);
@@ -34,6 +35,8 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 		UnityEngine.WWW www = new UnityEngine.WWW (loadPath);
 		//ファイルが見つかるまで待つ
 		yield return www;
+		while (!www.isDone) {
+		}
 		//読み込んだファイルをバイト型の配列に格納する
 
 		File.WriteAllBytes (appDBPath, www.bytes);

@@ -19,7 +19,7 @@ public class SocketHelper
     private SocketHelper()
     {
         socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        IPAddress ip = IPAddress.Parse("203.0.113.10");
+        IPAddress ip = IPAddress.Parse(Environment.GetEnvironmentVariable("GAME_SERVER") ?? "203.0.113.10");
         IPEndPoint uri = new IPEndPoint(ip, 6666);
         IAsyncResult result = socket.BeginConnect(uri, ConnectCallback, socket);
         // Waits at most 5000 ms. On timeout the socket is closed and set to null, and no receive
