@@ -77,8 +77,8 @@ public class StartController : MonoBehaviour
 
         // The versions differ when this build has not yet rewritten the schedules. That covers a
         // first install and an upgrade. Only the update panel stays visible while UpdateDate runs.
-        // UpdateDate then calls UpdateDB, which saves the new tag and runs Start again, so the
-        // second pass takes the else branch.
+        // UpdateDate then calls UpdateDB, which saves the new tag and loads this scene again, so
+        // the next start takes the else branch.
         if (VersionOne != VersionTwo)
         {
             Debug.Log("is Update Now.... ");
@@ -224,11 +224,11 @@ public class StartController : MonoBehaviour
     void displayYaoGuai()
     {
         // Monster ids start at 1. UnityEngine.Random.Range with ints excludes the upper bound, so
-        // the draw is 1 to sumGuai - 1. For example, with sumGuai 75 the ids run from 1 to 74.
+        // the draw is 1 to sumGuai. For example, with sumGuai 74 the ids run from 1 to 74.
         int RandKey = 1;
         while (isGet)
         {
-            RandKey = UnityEngine.Random.Range(1, MonoSingleton<DataInfo>.instance.sumGuai);
+            RandKey = UnityEngine.Random.Range(1, MonoSingleton<DataInfo>.instance.sumGuai + 1);
             MonoSingleton<OperatingDB>.instance.ReadHPCount(RandKey.ToString());
             string HPCount = MonoSingleton<DataInfo>.instance.ReadHPCounts;
 
@@ -680,10 +680,10 @@ public class StartController : MonoBehaviour
 
         MonoSingleton<DataInfo>.instance.UpdateHPDataHour = "18";
         MonoSingleton<DataInfo>.instance.UpdateHPDataMinute = "45";
-        MonoSingleton<DataInfo>.instance.UpdateHPDataHour2 = "18";
-        MonoSingleton<DataInfo>.instance.UpdateHPDataMinute2 = "19";
-        MonoSingleton<DataInfo>.instance.UpdateHPDataTime = "0";
-        MonoSingleton<DataInfo>.instance.UpdateHPDataisCatch = "15";
+        MonoSingleton<DataInfo>.instance.UpdateHPDataHour2 = "19";
+        MonoSingleton<DataInfo>.instance.UpdateHPDataMinute2 = "0";
+        MonoSingleton<DataInfo>.instance.UpdateHPDataTime = "15";
+        MonoSingleton<DataInfo>.instance.UpdateHPDataisCatch = "0";
         MonoSingleton<OperatingDB>.instance.UpdateHPData("31");
 
         MonoSingleton<DataInfo>.instance.UpdateHPDataHour = "12";
@@ -1118,9 +1118,8 @@ public class StartController : MonoBehaviour
     }
 
     /// <summary>
-    /// Saves the version tag once the schedule rewrite has finished, then runs Start again. On that
-    /// pass the tags match, so the normal screen is shown and the rewrite does not repeat. This
-    /// Start call also repeats the button listener registration and the network time request.
+    /// Saves the version tag once the schedule rewrite has finished, then loads the scene again. On
+    /// that start the tags match, so the normal screen is shown and the rewrite does not repeat.
     /// </summary>
     void UpdateDB()
     {
@@ -1128,6 +1127,6 @@ public class StartController : MonoBehaviour
 
         MonoSingleton<OperatingDB>.instance.StartStatus2Write();
 
-        Start();
+        SceneManager.LoadScene("Start");
     }
 }

@@ -101,6 +101,7 @@ public class shareAPP : MonoBehaviour
     /// </summary>
     public void shareAuthor()
     {
+        ssdk.Authorize(PlatformType.WeChat);
     }
 
     public void shareUserInfo()

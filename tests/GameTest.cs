@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
         Console.SetOut(log);
         Scenes.Setup(persistent);
         Environment.SetEnvironmentVariable("WECHAT_USER", null);
+        NoNetwork();
     }
 
     public void Dispose()
