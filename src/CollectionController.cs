@@ -130,8 +130,8 @@ public class CollectionController : MonoBehaviour {
             buttonMusic.GetComponent<AudioSource>().mute = true;
         }
 
-        // The sound-effect icon follows the in-memory isBGMYX, not the StartYinxiao value just
-        // read.
+        // The sound-effect icon follows the saved setting, "1" meaning on.
+        MonoSingleton<DataInfo>.instance.isBGMYX = StartYinxiao == "1";
         if (MonoSingleton<DataInfo>.instance.isBGMYX)
         {
             buttonMusic.transform.GetChild(0).GetChild(1).GetComponent<Image>().sprite = Resources.Load<Sprite>("Common/YinxiaoOn");
@@ -393,6 +393,7 @@ public class CollectionController : MonoBehaviour {
 
     void OnClickWeibo()
     {
+        Share(PlatformType.SinaWeibo);
     }
 
     void OnClickWechat()
@@ -428,11 +429,16 @@ public class CollectionController : MonoBehaviour {
 
     void OnClickWechatHY()
     {
+        Share(PlatformType.WeChat);
+    }
+
+    void Share(PlatformType type)
+    {
         ssdk.authHandler = AuthResultHandler;
         ssdk.shareHandler = OnShareResultHandler;
-        if (!ssdk.IsAuthorized(PlatformType.WeChat))
+        if (!ssdk.IsAuthorized(type))
         {
-            ssdk.Authorize(PlatformType.WeChat);
+            ssdk.Authorize(type);
         }
         ShareContent content = new ShareContent();
         content.SetText("我抓到了一只妖怪，快来看看吧！");
@@ -441,7 +447,7 @@ public class CollectionController : MonoBehaviour {
         content.SetShareType(ContentType.Image);
         Application.CaptureScreenshot("Shot4Share.png");
         content.SetImagePath(Application.persistentDataPath + "/Shot4Share.png");
-        ssdk.ShareContent(PlatformType.WeChat, content);
+        ssdk.ShareContent(type, content);
     }
 
     void AuthResultHandler(int reqID, ResponseState state, PlatformType type, Hashtable result)
