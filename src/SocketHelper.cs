@@ -42,7 +42,7 @@ public class SocketHelper
     {
         get
         {
-            return _instance;
+            return socketHelper;
         }
     }
 
@@ -81,9 +81,8 @@ public class SocketHelper
                     break;
                 }
                 backStr = null;
-                // Decodes all 32 KB of the buffer, not just receiveNumber bytes. The unused zero
-                // bytes appear as trailing NUL characters.
-                backStr = Encoding.UTF8.GetString(result);
+                // Decodes only the receiveNumber bytes received.
+                backStr = Encoding.UTF8.GetString(result, 0, receiveNumber);
                 Debug.Log("----> backStr = " + backStr);
                 // A reply counts as the awaited data only if characters 20 to 23 are "2016".
                 if(MonoSingleton<DataInfo>.instance.isBackDate && backStr.Substring(20,4) == "2016" )
