@@ -56,7 +56,7 @@ public static class Program
                 Console.WriteLine("model " + model.name + " under " + model.transform.parent.name + " at " + model.transform.localPosition);
                 Host.Frame();
                 break;
-            case "send": SocketHelper.GetInstance().SendMessage(arg); Host.Frame(); break;
+            case "send": SocketHelper.GetInstance().SendMessage(arg); System.Threading.Thread.Sleep(200); Host.Frame(); break;
             default: Console.WriteLine("commands: load SCENE, tap|down|up OBJ, key KEY, touch X Y, wait SECONDS, show [OBJ], model NAME, send TEXT, quit"); break;
         }
     }
@@ -87,6 +87,7 @@ public static class Program
             if (c is AudioSource) text += "  audio " + (((AudioSource)c).isPlaying ? "playing" : "stopped") + (((AudioSource)c).mute ? " muted" : "");
             if (c is Animator) text += "  animator" + string.Concat(Host.Bools((Animator)c).Select(b => " " + b.Key + "=" + b.Value));
         }
+        if (fields && indent == "") text += "  position=" + go.transform.position + " forward=" + go.transform.forward;
         Console.WriteLine(text);
         if (fields)
             foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>().Where(b => b.GetType().Assembly != typeof(Host).Assembly))

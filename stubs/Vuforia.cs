@@ -13,6 +13,7 @@ namespace Vuforia
         public bool SetFocusMode(FocusMode mode)
         {
             Mode = mode;
+            UnityEngine.Debug.Log("CameraDevice focus mode " + mode);
             return true;
         }
     }
