@@ -21,7 +21,7 @@ namespace UnityEngine
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<KeyCode> pressed = new List<KeyCode>(), released = new List<KeyCode>();
         static double now;
-        internal static bool building;
+        internal static bool makingPrefab;
         internal static string pendingScene;
         internal static bool quit;
 
@@ -163,7 +163,7 @@ namespace UnityEngine
 
         static bool Alive(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
-        internal static void AddObject(GameObject go) { if (!building) lock (sync) objects.Add(go); }
+        internal static void AddObject(GameObject go) { if (!makingPrefab) lock (sync) objects.Add(go); }
 
         internal static void RemoveObject(GameObject go) { lock (sync) objects.Remove(go); }
 

@@ -69,9 +69,9 @@ namespace UnityEngine
 
         internal static GameObject Prefab(string name)
         {
-            Host.building = true;
+            Host.makingPrefab = true;
             try { GameObject go = new GameObject(name); go.prefab = true; return go; }
-            finally { Host.building = false; }
+            finally { Host.makingPrefab = false; }
         }
 
         public Transform transform { get; private set; }
@@ -362,7 +362,7 @@ namespace UnityEngine
     /// logged and answered unpaid, that is never called back.
     public class AndroidJavaObject
     {
-        readonly string className;
+        protected readonly string className;
         public AndroidJavaObject(string className) { this.className = className; }
 
         public void Call(string methodName, params object[] args)
@@ -373,8 +373,7 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string className;
-        public AndroidJavaClass(string className) : base(className) { this.className = className; }
+        public AndroidJavaClass(string className) : base(className) { }
         public T GetStatic<T>(string fieldName) { return (T)(object)new AndroidJavaObject(className + "." + fieldName); }
     }
 }
