@@ -65,7 +65,11 @@ public abstract class GameTest : IDisposable
     /// Changes the device's database, copying the bundled one first on a first launch.
     protected void Exec(string query)
     {
-        if (!File.Exists(persistent + "/DB.db")) OperatingDB.instance.CreateDataBase();
+        if (!File.Exists(persistent + "/DB.db"))
+        {
+            OperatingDB.instance.CreateDataBase();
+            OperatingDB.instance.db.CloseSqlConnection();
+        }
         using (SqliteConnection c = new SqliteConnection("URI=file:" + persistent + "/DB.db"))
         {
             c.Open();
