@@ -91,8 +91,8 @@ public class CameraGetTests : GameTest
         server.SendMessage("back");
         Until(() => info.isBackDate);
         server.SendMessage(data);
-        Until(() => info.isDownload);
-        Assert.Equal(data, info.download);
+        Until(() => info.download == data);
+        Assert.True(info.isDownload);
 
         string ranking = new string('p', 20) + "2016 ranking";
         server.SendMessage("paihang");
@@ -107,8 +107,8 @@ public class CameraGetTests : GameTest
         server.SendMessage("mingci1234");
         Until(() => info.isMingci);
         server.SendMessage("mingci1234: 5");
-        Until(() => info.isMingciDis);
-        Assert.Equal("mingci1234: 5", info.mingci);
+        Until(() => info.mingci == "mingci1234: 5");
+        Assert.True(info.isMingciDis);
     }
 
     [Fact]
