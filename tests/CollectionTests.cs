@@ -6,8 +6,6 @@ using Xunit;
 
 public class CollectionTests : GameTest
 {
-    const string Profile = "{\"unionid\":\"u1234\",\"nickname\":\"Ann\",\"headimgurl\":\"h\",\"openid\":\"o\",\"country\":\"CN\",\"province\":\"\",\"city\":\"\",\"sex\":1,\"language\":\"zh\",\"privilege\":[]}";
-
     static bool Open(string name) { return Find(name).activeInHierarchy; }
 
     static bool Free { get { return DataInfo.instance.isCanKZ; } }
@@ -67,7 +65,7 @@ public class CollectionTests : GameTest
         Host.Tap(Find("ButtonBack"));
         Assert.False(Open("Detail5"));
         Assert.True(Open("PanelList"));
-        Assert.Equal("0", Db("SELECT Status FROM ShanHaiGo WHERE ID = '6'"));
+        Assert.Equal("0", ShanHaiGo("Status", 6));
     }
 
     [Fact]

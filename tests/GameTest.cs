@@ -16,6 +16,9 @@ public abstract class GameTest : IDisposable
     readonly TextWriter console = Console.Out;
     static StandInServer timeServer;
 
+    /// A WeChat user profile for WECHAT_USER.
+    protected const string Profile = "{\"unionid\":\"u1234\",\"nickname\":\"O'Neil\",\"headimgurl\":\"http://h/1\",\"openid\":\"o\",\"country\":\"CN\",\"province\":\"\",\"city\":\"\",\"sex\":1,\"language\":\"zh\",\"privilege\":[]}";
+
     protected GameTest()
     {
         Console.SetOut(log);
@@ -61,6 +64,8 @@ public abstract class GameTest : IDisposable
             using (SqliteCommand cmd = new SqliteCommand(query, c)) return Convert.ToString(cmd.ExecuteScalar());
         }
     }
+
+    protected string ShanHaiGo(string column, int id) { return Db("SELECT " + column + " FROM ShanHaiGo WHERE ID = '" + id + "'"); }
 
     /// Changes the device's database, copying the bundled one first on a first launch.
     protected void Exec(string query)

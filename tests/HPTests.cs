@@ -7,8 +7,6 @@ using Xunit;
 
 public class HPTests : GameTest
 {
-    string ShanHaiGo(string column, int id) { return Db("SELECT " + column + " FROM ShanHaiGo WHERE ID = '" + id + "'"); }
-
     void SignIn() { Exec("UPDATE ShanHaiGo SET Name = 'u1234' WHERE ID = '1'"); }
 
     static void Pay(string method, string result)

@@ -5,8 +5,6 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-    const string Profile = "{\"unionid\":\"u1234\",\"nickname\":\"O'Neil\",\"headimgurl\":\"http://h/1\",\"openid\":\"o\",\"country\":\"CN\",\"province\":\"\",\"city\":\"\",\"sex\":1,\"language\":\"zh\",\"privilege\":[]}";
-
     string Hp(string column, int id) { return Db("SELECT " + column + " FROM HP WHERE ID = '" + id + "'"); }
 
     void Rewritten() { Exec("UPDATE Start SET Status = '1220' WHERE ID = '2'"); }
@@ -98,9 +96,9 @@ public class StartTests : GameTest
         LastVisit(now.AddHours(-27), "1");
         Exec("UPDATE ShanHaiGo SET Status = '5' WHERE ID = '1'");
         Load("Start");
-        Assert.Equal((5 + 27 * 60).ToString(), Db("SELECT Status FROM ShanHaiGo WHERE ID = '1'"));
-        Assert.Equal(now.Day.ToString(), Db("SELECT Status FROM ShanHaiGo WHERE ID = '13'"));
-        Assert.Equal(now.Hour.ToString(), Db("SELECT Status FROM ShanHaiGo WHERE ID = '14'"));
+        Assert.Equal((5 + 27 * 60).ToString(), ShanHaiGo("Status", 1));
+        Assert.Equal(now.Day.ToString(), ShanHaiGo("Status", 13));
+        Assert.Equal(now.Hour.ToString(), ShanHaiGo("Status", 14));
     }
 
     [Theory]
@@ -112,7 +110,7 @@ public class StartTests : GameTest
         NetworkTime();
         LastVisit(DateTime.Now.AddHours(-3), rate);
         Load("Start");
-        Assert.Equal(gained.ToString(), Db("SELECT Status FROM ShanHaiGo WHERE ID = '1'"));
+        Assert.Equal(gained.ToString(), ShanHaiGo("Status", 1));
     }
 
     [Fact]
@@ -121,7 +119,7 @@ public class StartTests : GameTest
         LastVisit(DateTime.Now.AddHours(-3), "1");
         Load("Start");
         Assert.Contains("WebException", log.ToString());
-        Assert.Equal("0", Db("SELECT Status FROM ShanHaiGo WHERE ID = '1'"));
+        Assert.Equal("0", ShanHaiGo("Status", 1));
     }
 
     [Fact]
@@ -133,9 +131,9 @@ public class StartTests : GameTest
         Assert.Equal("True", Get<UnityEngine.UI.Text>("TextWechat").text);
         Assert.Equal("1", Db("SELECT Sound FROM Start WHERE ID = '3'"));
         Host.Tap(Find("ButtonLogin"));
-        Assert.Equal("u1234", Db("SELECT Name FROM ShanHaiGo WHERE ID = '1'"));
-        Assert.Equal("O'Neil", Db("SELECT Name FROM ShanHaiGo WHERE ID = '2'"));
-        Assert.Equal("http://h/1", Db("SELECT Name FROM ShanHaiGo WHERE ID = '3'"));
+        Assert.Equal("u1234", ShanHaiGo("Name", 1));
+        Assert.Equal("O'Neil", ShanHaiGo("Name", 2));
+        Assert.Equal("http://h/1", ShanHaiGo("Name", 3));
         Assert.True(Find("TipWelcome").activeInHierarchy);
         Host.Run(2.1f);
         Assert.Equal("HP", Host.CurrentScene);
@@ -152,7 +150,7 @@ public class StartTests : GameTest
         Host.Tap(Find("ButtonLogin"));
         Assert.True(Find("TipSignedIn").activeInHierarchy);
         Assert.False(Find("ButtonLogin").activeSelf);
-        Assert.Equal("u9999", Db("SELECT Name FROM ShanHaiGo WHERE ID = '1'"));
+        Assert.Equal("u9999", ShanHaiGo("Name", 1));
         Host.Run(2.1f);
         Assert.True(Find("ButtonLogin").activeSelf);
         Assert.False(Find("Tips").activeSelf);
@@ -183,7 +181,7 @@ public class StartTests : GameTest
         Assert.Contains("fail! error code", log.ToString());
         Environment.SetEnvironmentVariable("WECHAT_USER", Profile.Replace("u1234", "u"));
         Host.Tap(Find("ButtonLogin"));
-        Assert.Equal("0", Db("SELECT Name FROM ShanHaiGo WHERE ID = '1'"));
+        Assert.Equal("0", ShanHaiGo("Name", 1));
         Assert.False(Find("Tips").activeSelf);
     }
 
