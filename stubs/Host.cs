@@ -97,7 +97,7 @@ namespace UnityEngine
             foreach (KeyValuePair<double, Action> call in due) call.Value();
             Routine[] ready;
             lock (sync) ready = routines.ToArray();
-            foreach (Routine r in ready) if (r.resumeAt <= now + 1e-6 && (!(r.wait is WWW) || ((WWW)r.wait).isDone)) Step(r);
+            foreach (Routine r in ready) if (r.resumeAt <= now + 1e-6) Step(r);
 
             foreach (MonoBehaviour b in Live().ToArray()) Send(b, "OnWillRenderObject");
             Input.touches.Clear();
