@@ -42,9 +42,9 @@ public class Dashu : MonoBehaviour {
     void Update () {
 
         vec = (YaoGuai.transform.position - this.transform.position).normalized;
-        // Moves 400 units per second regardless of frame rate; a large step can overshoot the
-        // target and swing back.
-        this.transform.position += vec * Time.deltaTime * 400;
+        // Moves 400 units per second regardless of frame rate, but never past the target, so a
+        // large step still ends in range.
+        this.transform.position += vec * Math.Min(Time.deltaTime * 400, Vector3.Magnitude(YaoGuai.transform.position - this.transform.position));
         // A squared distance is never negative; 20 squared units is about 4.5 units of real
         // distance.
         if(Math.Abs(Vector3.SqrMagnitude(YaoGuai.transform.position - this.transform.position)) <=20)

@@ -13,7 +13,8 @@ namespace UnityEngine
 {
     public static class Host
     {
-        public const float FrameTime = 1f / 60f;
+        /// Game time of one frame; Setup makes it 1/60 s, a test may slow it to a phone's 1/30 s.
+        public static float FrameTime;
         static readonly object sync = new object();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<GameObject> objects = new List<GameObject>();
@@ -38,6 +39,7 @@ namespace UnityEngine
             Application.persistentDataPath = persistentDataPath;
             Screen.width = width;
             Screen.height = height;
+            FrameTime = 1f / 60f;
             now = 0;
             Time.time = 0;
             quit = false;

@@ -37,10 +37,12 @@ public class CameraGetTests : GameTest
     }
 
     [Theory]
-    [InlineData("1", false)]
-    [InlineData("0", true)]
-    public void DashuFliesToTheMonsterPlaysTheCatchSoundAndIsGone(string soundEffects, bool muted)
+    [InlineData("1", false, 60)]
+    [InlineData("0", true, 60)]
+    [InlineData("1", false, 30)]
+    public void DashuFliesToTheMonsterPlaysTheCatchSoundAndIsGone(string soundEffects, bool muted, int framesPerSecond)
     {
+        Host.FrameTime = 1f / framesPerSecond;
         Exec("UPDATE Start SET Sound = '" + soundEffects + "' WHERE ID = '2'");
         Load("CameraGet");
         AudioSource[] sounds = Get<Dashu>("Dashu").GetComponents<AudioSource>();
