@@ -251,6 +251,7 @@ public class CollectionController : MonoBehaviour {
             btnWechat.transform.GetChild(0).gameObject.SetActive(false);
             buttonMusic.transform.GetChild(0).gameObject.SetActive(false);
             MonoSingleton<DataInfo>.instance.isCanKZ = !MonoSingleton<DataInfo>.instance.isCanKZ;
+            isOnClickShare = false;
         }
 
         // If the sound popup was open, the else branch just flipped isCanKZ back; this flips it
@@ -281,7 +282,8 @@ public class CollectionController : MonoBehaviour {
             MonoSingleton<DataInfo>.instance.StartSound2Write = "0";
             MonoSingleton<OperatingDB>.instance.StartSound2Write();//音效
         }
-        // Closes the sound popup shortly after a toggle; DelayDist flips isCanKZ back as well.
+        // Closes the sound popup shortly after a toggle; DelayDist flips isCanKZ back and clears
+        // the popup's flag as well.
         Invoke("DelayDist", 0.2f);
     }
 
@@ -289,6 +291,7 @@ public class CollectionController : MonoBehaviour {
     {
         buttonMusic.transform.GetChild(0).gameObject.SetActive(false);
         MonoSingleton<DataInfo>.instance.isCanKZ = !MonoSingleton<DataInfo>.instance.isCanKZ;
+        isOnClickSound = false;
     }
 
     private void OnClickMusic()
@@ -332,6 +335,7 @@ public class CollectionController : MonoBehaviour {
             btnWechat.transform.GetChild(0).gameObject.SetActive(false);
             buttonMusic.transform.GetChild(0).gameObject.SetActive(false);
             MonoSingleton<DataInfo>.instance.isCanKZ = !MonoSingleton<DataInfo>.instance.isCanKZ;
+            isOnClickSound = false;
         }
 
         // Mirror of OnClickShare: switches from the share popup straight to the sound popup.

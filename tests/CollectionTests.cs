@@ -98,7 +98,10 @@ public class CollectionTests : GameTest
         Host.Run(0.25f);
         Assert.False(Open("PopupSound"));
         Assert.True(Free);
+        Host.Touch(500, 1600);
+        Assert.True(Free);
         Host.Tap(Find("ButtonSound"));
+        Assert.True(Open("PopupSound"));
         Host.Tap(Find("ButtonYinxiao"));
         Assert.Equal("Common/YinxiaoOff", Sprite("ButtonYinxiao"));
         Assert.Equal("0", Db("SELECT Sound FROM Start WHERE ID = '2'"));
@@ -109,6 +112,10 @@ public class CollectionTests : GameTest
     {
         Detail();
         Host.Tap(Find("ButtonShare"));
+        Host.Tap(Find("ButtonShare"));
+        Host.Touch(500, 1600);
+        Assert.True(Free);
+        Host.Tap(Find("ButtonShare"));
         Assert.True(Open("PopupShare"));
         Assert.False(Free);
         Host.Tap(Find("ButtonSound"));
@@ -117,6 +124,10 @@ public class CollectionTests : GameTest
         Assert.False(Free);
         Host.Tap(Find("ButtonSound"));
         Assert.False(Open("PopupSound"));
+        Assert.True(Free);
+        Host.Tap(Find("ButtonSound"));
+        Host.Tap(Find("ButtonSound"));
+        Host.Touch(500, 1600);
         Assert.True(Free);
         Host.Tap(Find("ButtonSound"));
         Host.Tap(Find("ButtonShare"));
