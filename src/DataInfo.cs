@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 //实现唯一实例
-[SerializeField]
+[System.Serializable]
 public class DataInfo : MonoSingleton<DataInfo> {
     /// <summary>
     /// String fields start as null until something assigns them, so readers must handle null as

@@ -191,7 +191,7 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
     }
 
-    [AttributeUsage(AttributeTargets.All)]
+    [AttributeUsage(AttributeTargets.Field)]
     public sealed class SerializeField : Attribute { }
 
     public struct Vector2
