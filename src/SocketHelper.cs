@@ -144,10 +144,15 @@ public class SocketHelper
 
     public void Closed()
     {
-        // Only a connected socket is shut down. The field is nulled in every case.
+        // Only a connected socket is shut down; any socket is closed. The field is nulled in every
+        // case.
         if (socket != null && socket.Connected)
         {
             socket.Shutdown(SocketShutdown.Both);
+            socket.Close();
+        }
+        else if (socket != null)
+        {
             socket.Close();
         }
         socket = null;
@@ -156,10 +161,13 @@ public class SocketHelper
     public void SendMessage(string str)
     {
         byte[] buffer = Encoding.UTF8.GetBytes(str);
-        // When disconnected, the socket is closed and nothing is sent.
-        if (!socket.Connected)
+        // When disconnected or already closed, the socket is closed and nothing is sent.
+        if (socket == null || !socket.Connected)
         {
-            socket.Close();
+            if (socket != null)
+            {
+                socket.Close();
+            }
             return;
         }
         try
