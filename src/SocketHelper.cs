@@ -84,8 +84,9 @@ public class SocketHelper
                 // Decodes only the receiveNumber bytes received.
                 backStr = Encoding.UTF8.GetString(result, 0, receiveNumber);
                 Debug.Log("----> backStr = " + backStr);
-                // A reply counts as the awaited data only if characters 20 to 23 are "2016".
-                if(MonoSingleton<DataInfo>.instance.isBackDate && backStr.Substring(20,4) == "2016" )
+                // A reply counts as the awaited data only if characters 20 to 23 are "2016"; a shorter
+                // reply is not the data.
+                if(MonoSingleton<DataInfo>.instance.isBackDate && backStr.Length >= 24 && backStr.Substring(20,4) == "2016" )
                 {
                     MonoSingleton<DataInfo>.instance.isBackDate = false;
                     Debug.Log("DataInfo.instance.isBackDate = " + MonoSingleton<DataInfo>.instance.isBackDate);
@@ -100,7 +101,7 @@ public class SocketHelper
                     MonoSingleton<DataInfo>.instance.backString = backStr;
                     MonoSingleton<DataInfo>.instance.isPaihangbang = true;
                 }
-                if (MonoSingleton<DataInfo>.instance.isPaihang && backStr.Substring(20,4) == "2016")
+                if (MonoSingleton<DataInfo>.instance.isPaihang && backStr.Length >= 24 && backStr.Substring(20,4) == "2016")
                 {
                     MonoSingleton<DataInfo>.instance.isPaihang = false;
                     Debug.Log("DataInfo.instance.isPaihang = " + MonoSingleton<DataInfo>.instance.isPaihang);

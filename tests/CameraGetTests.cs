@@ -114,7 +114,7 @@ public class CameraGetTests : GameTest
     }
 
     [Fact]
-    public void DataBeforeItsMarkerIsNotTaken()
+    public void DataBeforeItsMarkerOrAShortReplyIsNotTaken()
     {
         Load("CameraGet");
         DataInfo info = DataInfo.instance;
@@ -125,6 +125,10 @@ public class CameraGetTests : GameTest
         Until(() => info.isBackDate);
         Assert.False(info.isDownload);
         Assert.Null(info.download);
+        Server().SendMessage("ok");
+        Until(() => log.ToString().Contains("----> backStr = ok"));
+        Server().SendMessage(data);
+        Until(() => info.download == data);
     }
 
     [Fact]
