@@ -288,6 +288,16 @@ public class StartController : MonoBehaviour
             MonoSingleton<OperatingDB>.instance.ShanHaiGoStatu1xRead("14");
             s4 = MonoSingleton<DataInfo>.instance.ShanHaiGoStatus1xRead;        //小时
 
+            // With no visit stored yet (year "0"), counting starts now: nothing is credited and the
+            // visit below is saved.
+            if (s1 == "0")
+            {
+                s1 = YearNow.ToString();
+                s2 = MonthNow.ToString();
+                s3 = DayNow.ToString();
+                s4 = HourNow.ToString();
+            }
+
             // The hour difference can be negative. The whole-day difference below makes up for it.
             // For example, a visit stored as 22:00 on day 5 and a current time of 01:00 on day 7
             // gives 2 days * 24 + (1 - 22) = 27 hours.

@@ -101,6 +101,17 @@ public class StartTests : GameTest
         Assert.Equal(now.Hour.ToString(), ShanHaiGo("Status", 14));
     }
 
+    [Fact]
+    public void WithNoStoredVisitNothingIsCreditedAndTheVisitIsStored()
+    {
+        NetworkTime();
+        Rewritten();
+        Exec("UPDATE ShanHaiGo SET One = '1' WHERE ID = '3'");
+        Load("Start");
+        Assert.Equal("0", ShanHaiGo("Status", 1));
+        Assert.Equal(DateTime.Now.Year.ToString(), ShanHaiGo("Status", 11));
+    }
+
     [Theory]
     [InlineData("2", 3 * 48)]
     [InlineData("0", 0)]
