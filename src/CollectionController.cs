@@ -220,8 +220,8 @@ public class CollectionController : MonoBehaviour {
             transform.GetChild(3).gameObject.SetActive(false);
             MonoSingleton<DataInfo>.instance.isDetailBack = true;
             MonoSingleton<OperatingDB>.instance.StartSound3Read();
-            string isYinxiao = MonoSingleton<DataInfo>.instance.StartSound3Read;
-            if (isYinxiao == "1")
+            string isHaveWechat = MonoSingleton<DataInfo>.instance.StartSound3Read;
+            if (isHaveWechat == "1")
             {
                 btnShare.gameObject.SetActive(true);//直接设置分享按钮显示
             }

@@ -27,10 +27,10 @@ public class shareAPP : MonoBehaviour
         Tips = panelRoot.transform.GetChild(4).gameObject;
         // The read call fills DataInfo, so it must come before the property is taken.
         MonoSingleton<OperatingDB>.instance.ShanHaiGoName2Read();
-        string ReadUnionID = MonoSingleton<DataInfo>.instance.ReadUnionIDName;
+        string ReadUnionIDName = MonoSingleton<DataInfo>.instance.ReadUnionIDName;
         // A stored name of "0" means signed out, so any WeChat authorization ShareSDK still holds
         // is cancelled.
-        if (ReadUnionID == "0")
+        if (ReadUnionIDName == "0")
         {
             if (ssdk.IsAuthorized(PlatformType.WeChat))
             {
@@ -38,9 +38,9 @@ public class shareAPP : MonoBehaviour
             }
         }
 
-        bool isHavaWechat = ssdk.IsClientValid(PlatformType.WeChat);
-        print("----> isHavaWechat = "+ isHavaWechat);
-        text1.text = isHavaWechat.ToString();
+        bool isHaveWechat = ssdk.IsClientValid(PlatformType.WeChat);
+        print("----> isHaveWechat = "+ isHaveWechat);
+        text1.text = isHaveWechat.ToString();
         if (ssdk.IsClientValid(PlatformType.WeChat))
         {
             // "1" records that the WeChat client is installed, "0" that it is not.
