@@ -21,7 +21,7 @@ public class Guaiwu : MonoBehaviour {
         this.transform.forward = Camera.forward;
         // OnWillRenderObject updates curtTime only when a camera renders this object, so an
         // unchanged value means it was not drawn.
-        isRendering = curtTime != lastTime ? true : false;
+        isRendering = curtTime != lastTime;
 
         if (isRendering)
         {

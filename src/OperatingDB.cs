@@ -28,9 +28,8 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 	/// アプリ起動時に指定したDBをコピーする
 	private IEnumerator CopyDB ()
 	{
-		string loadPath = string.Empty;
 		/// loadPathはanrdoidの場合
-		loadPath = "jar:file://" + UnityEngine.Application.dataPath + "!/assets/DB.db";
+		string loadPath = "jar:file://" + UnityEngine.Application.dataPath + "!/assets/DB.db";
 		/// WWWクラスを使用して読み込みを行う
 		UnityEngine.WWW www = new UnityEngine.WWW (loadPath);
 		//ファイルが見つかるまで待つ
@@ -434,8 +433,6 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 		// This matches rows on Hour, not ID, and every matching row is appended to the HP*Reads
 		// lists in DataInfo.
 		SqliteDataReader sqReader = db.Select ("HP", "Hour", numID);
-		// num is counted but never read.
-		int num = 0;
 		while (sqReader.Read()) {
 			MonoSingleton<DataInfo>.instance.HPIDRead = sqReader.GetValue (sqReader.GetOrdinal ("ID")).ToString ();
 			// The lists are only appended to and never cleared here, so calling this twice keeps
@@ -455,8 +452,6 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 			MonoSingleton<DataInfo>.instance.HPisCatchReads.Add (MonoSingleton<DataInfo>.instance.HPisCatchRead);
 			MonoSingleton<DataInfo>.instance.HPCountRead = sqReader.GetValue (sqReader.GetOrdinal ("Count")).ToString ();
 			MonoSingleton<DataInfo>.instance.HPCountReads.Add (MonoSingleton<DataInfo>.instance.HPCountRead);
-
-			num++;
 		}
 		db.CloseSqlConnection ();
 	}
@@ -467,11 +462,9 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 		// This matches on Hour and appends to HPHourIDReads; like ReadHPID, it never clears that
 		// list.
 		SqliteDataReader sqReader = db.Select ("HP", "Hour", numID);
-		int num = 0;
 		while (sqReader.Read()) {
 			MonoSingleton<DataInfo>.instance.HPHourIDRead = sqReader.GetValue (sqReader.GetOrdinal ("ID")).ToString ();
 			MonoSingleton<DataInfo>.instance.HPHourIDReads.Add (MonoSingleton<DataInfo>.instance.HPHourIDRead);
-			num++;
 		}
 		db.CloseSqlConnection ();
 	}
@@ -481,11 +474,9 @@ public class OperatingDB:MonoSingleton<OperatingDB>
 		CreateDataBase ();
 		// This matches on Minute, not ID; the IDs found are added to HPMinuteIDReads.
 		SqliteDataReader sqReader = db.Select ("HP", "Minute", numID);
-		int num = 0;
 		while (sqReader.Read()) {
 			MonoSingleton<DataInfo>.instance.HPMinuteIDRead = sqReader.GetValue (sqReader.GetOrdinal ("ID")).ToString ();
 			MonoSingleton<DataInfo>.instance.HPMinuteIDReads.Add (MonoSingleton<DataInfo>.instance.HPMinuteIDRead);
-			num++;
 		}
 		db.CloseSqlConnection ();
 	}

@@ -303,13 +303,11 @@ public class StartController : MonoBehaviour
             // gives 2 days * 24 + (1 - 22) = 27 hours.
             int sumHour = HourNow - int.Parse(s4);
 
-            DateTime dt1 = new DateTime(long.Parse(s1 + s2 + s3 + s4));
-
             // Only the date parts are used here. Hours are handled by sumHour above, so partial
             // days are not counted twice.
             DateTime dt2 = new DateTime(Convert.ToInt32(s1), Convert.ToInt32(s2), Convert.ToInt32(s3));
 
-            DateTime dtNow = new DateTime(Convert.ToInt32(YearNow), Convert.ToInt32(MonthNow), Convert.ToInt32(DayNow));
+            DateTime dtNow = new DateTime(YearNow, MonthNow, DayNow);
 
             TimeSpan sumDay = (dtNow - dt2);
 
