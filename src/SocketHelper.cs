@@ -33,7 +33,7 @@ public class SocketHelper
         else
         {
             // A background thread, so it does not keep the process alive on quit.
-            Thread thread = new Thread(ReceiveSorket);
+            Thread thread = new Thread(ReceiveSocket);
             thread.IsBackground = true;
             thread.Start();
         }
@@ -58,7 +58,7 @@ public class SocketHelper
     }
 
     // 后台线程接收数据
-    private void ReceiveSorket()
+    private void ReceiveSocket()
     {
         while (true)
         {
@@ -80,7 +80,6 @@ public class SocketHelper
                     socket.Close();
                     break;
                 }
-                backStr = null;
                 // Decodes only the receiveNumber bytes received.
                 backStr = Encoding.UTF8.GetString(result, 0, receiveNumber);
                 Debug.Log("----> backStr = " + backStr);
