@@ -105,7 +105,7 @@ public class ClickDashu : MonoBehaviour, IPointerDownHandler {
             transform.position = transform.position + Dir * Time.deltaTime * (400f);
             // Moves at 400 units per second and stops within 30 units of Target. It then snaps
             // back to the start position and restarts the default state.
-            if (Mathf.Abs(Vector3.Magnitude(Target.transform.position - transform.position)) <= 30f)
+            if (Vector3.Magnitude(Target.transform.position - transform.position) <= 30f)
             {
                 ismove = false;
                 ispress = false;

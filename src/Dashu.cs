@@ -45,9 +45,8 @@ public class Dashu : MonoBehaviour {
         // Moves 400 units per second regardless of frame rate, but never past the target, so a
         // large step still ends in range.
         this.transform.position += vec * Math.Min(Time.deltaTime * 400, Vector3.Magnitude(YaoGuai.transform.position - this.transform.position));
-        // A squared distance is never negative; 20 squared units is about 4.5 units of real
-        // distance.
-        if(Math.Abs(Vector3.SqrMagnitude(YaoGuai.transform.position - this.transform.position)) <=20)
+        // 20 squared units is about 4.5 units of real distance.
+        if(Vector3.SqrMagnitude(YaoGuai.transform.position - this.transform.position) <=20)
         {
             // Guards the sounds so they start only once, since this branch runs every frame until
             // destroyed.

@@ -217,11 +217,6 @@ namespace UnityEngine
         public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
     }
 
-    public static class Mathf
-    {
-        public static float Abs(float f) { return Math.Abs(f); }
-    }
-
     public static class Random
     {
         static readonly System.Random random = new System.Random();
