@@ -126,7 +126,7 @@ public static class Scenes
         Add("ButtonBack", root.transform, typeof(Button), typeof(Animator), typeof(ButtonAnimationController));
         GameObject details = Add("PanelDetails", root.transform);
         GameObject tiles = Add("Tiles", Add("PanelList", root.transform).transform);
-        for (int k = 1; k <= 74; k++)
+        for (int k = 1; k <= MonoSingleton<DataInfo>.instance.sumGuai; k++)
         {
             Hidden(Add("Detail" + k, details.transform));
             GameObject tile = Add("Tile_" + k, tiles.transform);
